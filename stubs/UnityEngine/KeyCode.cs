@@ -1,0 +1,10 @@
+// Stand-in for Unity's UnityEngine.KeyCode: the keys the scripts read.
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        None,
+        LeftArrow,
+        RightArrow
+    }
+}
