@@ -82,9 +82,8 @@ namespace Dorlavio.Common.DataBinding.Bindings
             Component.minValue = MinValue.Value;
             Component.maxValue = MaxValue.Value;
 
-            // Divides by MaxValue rather than the range. Example: value 15, min 10, max 20 gives
-            // 5/20 = 0.25, not 0.5.
-            var normValue = Mathf.Clamp01((Value.Value - MinValue.Value) / MaxValue.Value);
+            // Normalised over the range. Example: value 15, min 10, max 20 gives 5/10 = 0.5.
+            var normValue = Mathf.Clamp01((Value.Value - MinValue.Value) / (MaxValue.Value - MinValue.Value));
             foreach (var mapping in SliderObjectMapping)
             {
                 mapping.CanvasGroup.alpha = mapping.AlphaCurve.Evaluate(normValue);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Dorlavio.Common.DataBinding.BehaviourValue;
 using Dorlavio.Common.DataBinding.Enums;
 using Dorlavio.Common.DataBinding.ScriptableValues;
+using Sirenix.OdinInspector;
 using UnityEngine;
 
 namespace Dorlavio.Common.DataBinding.DynamicValues
@@ -15,8 +16,11 @@ namespace Dorlavio.Common.DataBinding.DynamicValues
     public class BaseDynamicValue<T, U, V> : IDynamicValue<T> where U : BaseScriptableValue<T> where V : BaseBehaviourValue<T, U, V>
     {
         public ValueProvider ValueProvider;
+        [ShowIf(nameof(IsScriptableValue))]
         public U ScriptableValue;
+        [ShowIf(nameof(IsBehaviourValue))]
         public V BehaviourValue;
+        [ShowIf(nameof(IsStaticValue))]
         public T StaticValue;
 
         private List<IValueListener<T>> _listeners;
@@ -65,9 +69,8 @@ namespace Dorlavio.Common.DataBinding.DynamicValues
                         break;
 
                     case ValueProvider.STATIC:
-                        // For a null string StaticValue this throws, unlike object.Equals in the
-                        // asset.
-                        if (StaticValue.Equals(value)) return;
+                        // object.Equals, as in the asset, also covers a null StaticValue.
+                        if (Equals(StaticValue, value)) return;
 
                         StaticValue = value;
                         NotifyListeners();

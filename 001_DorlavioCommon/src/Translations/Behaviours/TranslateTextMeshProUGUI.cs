@@ -7,6 +7,7 @@ namespace Dorlavio.Common.Translations.Behaviours
     [RequireComponent(typeof(TextMeshProUGUI))]
     public class TranslateTextMeshProUGUI : MonoBehaviour
     {
+        [ValueDropdown(nameof(GetTranslationKeys))]
         public string Key;
         public bool UseDefault;
         public string DefaultValue;
