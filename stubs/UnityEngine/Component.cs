@@ -10,6 +10,15 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         /// <summary>
+        /// A component goes by the name of its GameObject.
+        /// </summary>
+        public override string name
+        {
+            get => gameObject.name;
+            set => gameObject.name = value;
+        }
+
+        /// <summary>
         /// True between OnEnable and OnDisable.
         /// </summary>
         internal bool Enabled { get; private set; }

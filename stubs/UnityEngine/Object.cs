@@ -12,7 +12,7 @@ namespace UnityEngine
 
         private bool _destroyed;
 
-        public string name { get; set; }
+        public virtual string name { get; set; }
 
         public static bool operator ==(Object x, Object y)
         {
