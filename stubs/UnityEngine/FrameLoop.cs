@@ -30,7 +30,7 @@ namespace UnityEngine
             }
 
             Application.isPlaying = false;
-            Time.time = Time.fixedTime = Time.deltaTime = 0;
+            Time.fixedTime = Time.deltaTime = 0;
             PressedKeys.Clear();
         }
 
@@ -51,8 +51,7 @@ namespace UnityEngine
             _keysThisFrame = new HashSet<KeyCode>(PressedKeys);
             PressedKeys.Clear();
             Time.deltaTime = deltaTime;
-            Time.time += deltaTime;
-            Time.fixedTime = Time.time;
+            Time.fixedTime += deltaTime;
 
             var behaviours = GameObject.All.SelectMany(g => g.Components).OfType<MonoBehaviour>().Where(b => b.Enabled).ToList();
             foreach (var behaviour in behaviours)

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time { get; internal set; }
-
         public static float deltaTime { get; internal set; }
 
         public static float fixedTime { get; internal set; }
