@@ -43,8 +43,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Advances time, runs Start and Update of each enabled component on an active object,
-        /// steps coroutines, then destroys what was destroyed in the frame.
+        /// Advances time, runs Start of each enabled component on an active object and then Update
+        /// of the started ones, starts what was enabled meanwhile, steps coroutines, then destroys
+        /// what was destroyed in the frame.
         /// </summary>
         public static void RunFrame(float deltaTime)
         {
@@ -53,11 +54,14 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             Time.fixedTime += deltaTime;
 
-            var behaviours = GameObject.All.SelectMany(g => g.Components).OfType<MonoBehaviour>().Where(b => b.Enabled).ToList();
+            StartEnabled();
+            var behaviours = EnabledBehaviours();
             foreach (var behaviour in behaviours)
             {
-                if (behaviour.Enabled) behaviour.RunUpdate();
+                behaviour.RunUpdate();
             }
+
+            StartEnabled();
 
             foreach (var behaviour in behaviours)
             {
@@ -66,6 +70,28 @@ namespace UnityEngine
 
             Object.DestroyPending();
             _keysThisFrame.Clear();
+        }
+
+        /// <summary>
+        /// Starts each enabled script not yet started, again until a round starts none, so that
+        /// scripts enabled by another's Start are started too.
+        /// </summary>
+        private static void StartEnabled()
+        {
+            var started = true;
+            while (started)
+            {
+                started = false;
+                foreach (var behaviour in EnabledBehaviours())
+                {
+                    started |= behaviour.RunStart();
+                }
+            }
+        }
+
+        private static List<MonoBehaviour> EnabledBehaviours()
+        {
+            return GameObject.All.SelectMany(g => g.Components).OfType<MonoBehaviour>().Where(b => b.Enabled).ToList();
         }
 
         internal static bool IsKeyDown(KeyCode key)

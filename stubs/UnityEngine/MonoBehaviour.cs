@@ -19,17 +19,22 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Start once, then Update.
+        /// Start once, while enabled; true when it ran now.
+        /// </summary>
+        internal bool RunStart()
+        {
+            if (_started || !Enabled) return false;
+            _started = true;
+            SendMessageInternal("Start");
+            return true;
+        }
+
+        /// <summary>
+        /// Update, once started and while enabled.
         /// </summary>
         internal void RunUpdate()
         {
-            if (!_started)
-            {
-                _started = true;
-                SendMessageInternal("Start");
-            }
-
-            if (Enabled) SendMessageInternal("Update");
+            if (_started && Enabled) SendMessageInternal("Update");
         }
 
         internal void StepCoroutines()
