@@ -119,9 +119,33 @@ namespace Tests
             binding.ReadOnly = true;
             binding.Animate = true;
             binding.Value.Value = 18;
-            Assert.Equal(0, slider.value);
+            Assert.Equal(12, slider.value);
             FrameLoop.RunFrame(0.5f);
-            Assert.Equal(9, slider.value);
+            Assert.Equal(15, slider.value);
+        }
+
+        [Fact]
+        public void AnimatedSliderKeepsWhereThePlayerMovesIt()
+        {
+            var binding = AddInactive<SetSliderByMinMaxFloatValue>();
+            var slider = binding.GetComponent<Slider>();
+            binding.Value.StaticValue = 30;
+            binding.MinValue = new FloatDynamic(10);
+            binding.MaxValue = new FloatDynamic(30);
+            binding.ReadOnly = false;
+            binding.Animate = true;
+            binding.gameObject.SetActive(true);
+            FrameLoop.RunFrame(1f);
+
+            slider.value = 15;
+            FrameLoop.RunFrame(0.5f);
+            FrameLoop.RunFrame(0.5f);
+            Assert.Equal((15f, 15f), (binding.Value.Value, slider.value));
+
+            binding.Value.Value = 20;
+            FrameLoop.RunFrame(0.5f);
+            FrameLoop.RunFrame(0.5f);
+            Assert.Equal((20f, 20f), (binding.Value.Value, slider.value));
         }
 
         [Fact]

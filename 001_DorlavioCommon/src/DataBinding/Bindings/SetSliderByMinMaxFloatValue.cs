@@ -44,8 +44,9 @@ namespace Dorlavio.Common.DataBinding.Bindings
             if(ReadOnly)
                 return;
             
-            // Writing here notifies this binding again, which then sets the slider to the same
-            // value.
+            // The tween fields follow the dragged value first, so that the change this write
+            // notifies leaves the slider where it was moved.
+            SetValueWithoutAnimation(value);
             Value.Value = value;
         }
 
