@@ -18,6 +18,23 @@ namespace Tests
         {
         }
 
+        /// <summary>
+        /// On its first trigger, removes itself and adds Replacement in its place.
+        /// </summary>
+        private class ReplacingListener : IEventListener<Vector3>
+        {
+            public Vector3ScriptableEvent Event;
+            public readonly Listener<Vector3> Replacement = new Listener<Vector3>();
+            public int Calls;
+
+            public void OnTrigger(Vector3 value, UnityEngine.Object source = null)
+            {
+                Calls++;
+                Event.RemoveListener(this);
+                Event.AddListener(Replacement);
+            }
+        }
+
         [Fact]
         public void ScriptableValuesStartAtDefaultNotifyOnChangeAndToggle()
         {
@@ -147,11 +164,16 @@ namespace Tests
             scriptableEvent.AddListener(listener);
             scriptableEvent.AddListener(removed);
             scriptableEvent.RemoveListener(removed);
+            var once = new ReplacingListener { Event = scriptableEvent };
+            scriptableEvent.AddListener(once);
 
             scriptableEvent.Trigger(new Vector3(1, 2, 3), source);
             Assert.Equal(new[] { new Vector3(1, 2, 3) }, listener.Values);
             Assert.Same(source, listener.Sources[0]);
             Assert.Empty(removed.Values);
+            scriptableEvent.Trigger(new Vector3(4, 5, 6));
+            Assert.Equal((2, 1), (listener.Values.Count, once.Calls));
+            Assert.Equal(new[] { new Vector3(4, 5, 6) }, once.Replacement.Values);
         }
     }
 }

@@ -14,13 +14,14 @@ namespace UnityEngine.UI
         public float maxValue { get; set; } = 1;
 
         /// <summary>
-        /// Invokes onValueChanged when the value changes.
+        /// Clamped to minValue..maxValue; invokes onValueChanged when the value changes.
         /// </summary>
         public float value
         {
             get => _value;
             set
             {
+                value = value < minValue ? minValue : value > maxValue ? maxValue : value;
                 if (_value == value) return;
                 _value = value;
                 onValueChanged.Invoke(value);

@@ -42,8 +42,8 @@ namespace Dorlavio.Common.DataBinding.Bindings
                 _targetValue = value.Value;
                 // Killing first stops two tweens writing the same text.
                 _animation?.Kill();
-                // Shows the current number before the tween's first step.
-                Component.text = $"{_currentValue:N0}";
+                // Shows the current time before the tween's first step.
+                Component.text = FormatText(_currentValue);
                 _animation = DOTween.To(() => _currentValue, (v) =>
                 {
                     _currentValue = v;

@@ -77,6 +77,10 @@ namespace Dorlavio.Common.DataBinding.Bindings
             }
             else
             {
+                // The range is set first, so the slider does not clamp the value to its old bounds;
+                // the animated path sets it below, before the tween's first step.
+                Component.minValue = MinValue.Value;
+                Component.maxValue = MaxValue.Value;
                 Component.value = Value.Value;
             }
             

@@ -48,7 +48,7 @@ namespace Dorlavio.Common.DataBinding.Bindings
             {
                 _targetValue = Mathf.FloorToInt(value.Value);
                 _animation?.Kill();
-                Component.text = $"{_currentValue:N0}";
+                Component.text = $"{(UsePrefix ? Prefix : "")}{_currentValue:N0}{(UseSuffix ? Suffix : "")}";
                 _animation = DOTween.To(() => _currentValue, (v) =>
                 {
                     _currentValue = v;

@@ -63,7 +63,7 @@ namespace Dorlavio.Common.DataBinding.Bindings
                 // new one starts from wherever _currentValue stopped.
                 _animation?.Kill();
 
-                Component.text = $"{_currentValue:N0}";
+                Component.text = ValueToString(_currentValue);
                 _animation =
                     DOTween.To(() => _currentValue, v =>
                     {

@@ -17,9 +17,8 @@ namespace Dorlavio.Common.DataBinding.ScriptableEvents
 
         public void Trigger(T value, UnityEngine.Object source = null)
         {
-            // Adding or removing a listener from inside OnTrigger changes the set during
-            // enumeration and throws.
-            foreach (var listener in _listeners)
+            // Iterates a copy so listeners may add or remove listeners from inside OnTrigger.
+            foreach (var listener in new List<IEventListener<T>>(_listeners))
             {
                 try
                 {
