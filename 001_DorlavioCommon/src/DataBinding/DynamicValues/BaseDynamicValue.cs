@@ -156,8 +156,7 @@ namespace Dorlavio.Common.DataBinding.DynamicValues
         {
             for (var i = 0; i < _listeners?.Count; i++)
             {
-                var listener = _listeners[i];
-                Notify(listener);
+                Notify(_listeners[i]);
             }
         }
 

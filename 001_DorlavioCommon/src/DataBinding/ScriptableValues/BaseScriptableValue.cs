@@ -66,8 +66,7 @@ namespace Dorlavio.Common.DataBinding.ScriptableValues
             // at once.
             for (var i = 0; i < _listeners?.Count; i++)
             {
-                var listener = _listeners[i];
-                Notify(listener);
+                Notify(_listeners[i]);
             }
         }
 

@@ -85,8 +85,7 @@ namespace Dorlavio.Common.DataBinding.StaticValues
             // With no list the null-lifted comparison is false, so nothing runs.
             for (var i = 0; i < _listeners?.Count; i++)
             {
-                var e = _listeners[i];
-                Notify(e);
+                Notify(_listeners[i]);
             }
         }
 
