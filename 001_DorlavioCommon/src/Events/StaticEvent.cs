@@ -27,11 +27,11 @@ namespace Dorlavio.Common.Events
 		{
 			// Iterates a copy so listeners may add or remove themselves; an exception is logged
 			// and the rest still run.
-			foreach (var e in Listeners.ToList())
+			foreach (var listener in Listeners.ToList())
 			{
 				try
 				{
-					e(payload);
+					listener(payload);
 				}
 				catch (Exception exception)
 				{
