@@ -1,10 +1,10 @@
 namespace Dorlavio.Common.DataBinding.Enums
 {
+    /// <summary>
+    /// Selects where a binding reads its value from.
+    /// </summary>
     public enum ValueProvider
     {
-        /// <summary>
-        /// Selects where a binding reads its value from.
-        /// </summary>
         STATIC, SCRIPTABLE, BEHAVIOUR
     }
 }
